@@ -1,0 +1,21 @@
+using UnityEngine;
+
+public class lava_Script : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+
+	void OnTriggerEnter2D(Collider2D col){
+		// Fires only on entry, so standing in lava sends beenHit once until the player re-enters.
+		if(col.GetComponent<Collider2D>().tag == ("Player")){
+			col.SendMessage("beenHit");
+		}
+	}
+}

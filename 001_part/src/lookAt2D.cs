@@ -1,0 +1,33 @@
+using UnityEngine;
+
+public class lookAt2D : MonoBehaviour {
+	
+	public Transform target;
+	public static bool canFollow;
+	public float damping = 1;
+	
+	void Update(){
+		// The aim only turns while canFollow is false; it is static, so all instances follow
+		// together.
+		if(!canFollow ){
+			// target.position is treated as a screen point, so the target should hold screen
+			// coordinates.
+			var rotationVector = Camera.main.ScreenToWorldPoint(target.position) - transform.position * damping;	
+			
+			rotationVector.Normalize();
+			
+			var value = Mathf.Atan2(rotationVector.y, rotationVector.x) * 57.29578f; 
+			// The 90 degree offset turns the sprite's up axis, not its right axis, toward the
+			// target.
+			transform.rotation = Quaternion.Euler(0,0,value - 90);
+			
+		}
+	}
+
+	public void follow(){
+		canFollow = false;
+	}
+	public void notFollow(){
+		canFollow = true;
+	}
+}

@@ -1,0 +1,46 @@
+using UnityEngine;
+using System.Collections.Generic;
+
+public class rocketScript : MonoBehaviour {
+	public GameObject bullet;
+	public int pooledAmount = 10;
+	
+	List<GameObject> bullets;
+	
+	public bool fireing;
+
+	void OnEnable(){
+		// A new pool of pooledAmount inactive rockets is built on every enable.
+		bullets = new List<GameObject>();
+		for(int i =0; i<pooledAmount; i++){
+			GameObject obj = (GameObject)Instantiate(bullet);
+			obj.SetActive(false);
+			bullets.Add(obj);
+		}
+	}
+	
+	// Use this for initialization
+	void Start () {
+		// Disabled at start, and stays off until enabled.
+		gameObject.SetActive(false);
+	}
+	
+	/// <summary>
+	/// Launches from this transform's pose. When all pooled rockets are active, the call fires
+	/// nothing.
+	/// </summary>
+	public void Fire () {	
+		for (int i = 0; i < bullets.Count; i++){
+			if(!bullets[i].activeInHierarchy){
+				bullets[i].transform.position = transform.position;
+				bullets[i].transform.rotation = transform.rotation;
+				bullets[i].SetActive(true);
+				break;
+			}
+		}
+	}
+	
+	void OnDisable() {
+		CancelInvoke();
+	}
+}

@@ -1,0 +1,95 @@
+using UnityEngine;
+
+[System.Serializable]
+public class LepEnemy : MonoBehaviour 
+{
+
+	private float Xpos;
+    private float Ypos;
+	private bool max;
+
+	public bool Vert;
+
+	public bool Horz;
+
+	public float maxAmount;
+	public float step;
+	
+	public SpriteRenderer spriteIMG;
+	
+	public GameObject enemy;
+	
+	public  void Start()
+    {
+		Xpos = transform.position.x;
+		Ypos = transform.position.y;
+    }
+	
+	public  void FixedUpdate()
+    {
+	
+		if(Vert == true)
+		{
+			if (transform.position.y >= Ypos + maxAmount)
+			{
+				max = true;
+			}
+		
+			else if(transform.position.y <= Ypos)
+			{
+				max = false;
+			}
+		}
+		if(Horz == true)
+		{
+			if (transform.position.x >= Xpos + maxAmount)
+			{
+				max = true;
+				// This writes the raw quaternion y component, not an Euler angle; -180 and 0 are
+				// used as two facing states.
+				Quaternion rot = spriteIMG.transform.rotation;
+				rot.y = -180;
+				spriteIMG.transform.rotation = rot;
+
+			}
+		
+			else if(transform.position.x <= Xpos)
+			{
+				max = false;
+				Quaternion rot = spriteIMG.transform.rotation;
+				rot.y = 0;
+				spriteIMG.transform.rotation = rot;
+			}
+		}
+		// The bound checks come before the moves, so a step can carry past the bound once before
+		// the direction turns.
+		if(Vert == true)
+		{
+			if (max == false)
+			{
+				transform.position = new Vector3(transform.position.x, transform.position.y + step, transform.position.z);
+				
+			}
+		
+			else
+			{
+				transform.position = new Vector3(transform.position.x, transform.position.y - step, transform.position.z);
+			}
+		}
+		if(Horz == true)
+		{
+			if (max == false)
+			{
+				transform.position = new Vector3(transform.position.x + step,transform.position.y, transform.position.z);
+			}
+		
+			else
+			{
+				transform.position = new Vector3(transform.position.x - step,transform.position.y, transform.position.z);
+			}
+		}
+
+    }
+	
+	
+}
