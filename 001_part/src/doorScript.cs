@@ -141,7 +141,7 @@ public class doorScript : MonoBehaviour {
 			}
 		}
 		if(lvl == 20){
-			if(PlayerPrefs.GetInt("Lep_Stage_2") <= 19){
+			if(PlayerPrefs.GetInt("Lep_Stage_1") <= 19){
 				PlayerPrefs.SetInt("Lep_Stage_1", 20);
 				print("Unlocking world 2");
 				// Lep_World_1_Finish is written only here.

@@ -52,8 +52,7 @@ public class flurryLevelScrip : MonoBehaviour {
 	
 	public void Flurry_SceneHasStarted () {
 	
-		// A stage of exactly 19 matches no branch and sends no event.
-		if (reachedStage < 19){
+		if (reachedStage < 20){
 			worldNumber = 1;
 			FlurryPersistentObject.BroadcastMessage("TrackEvent", "Level " + worldNumber + " - " + reachedStage + " started");
 			print ("FLURRY: Broadcasted TrackEvent & Level " + worldNumber + " - " + reachedStage + " started");
