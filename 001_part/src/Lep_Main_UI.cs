@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Lep_Main_UI : MonoBehaviour {
+
+	public static bool worldDone;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Stage1Manager : MonoBehaviour {
+
+	public static int reachedStage;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class cj_Stages : MonoBehaviour {
+
+	public static int reachedStage;
+}

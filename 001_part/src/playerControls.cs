@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class playerControls : MonoBehaviour {
+
+	public static bool isDead;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class graviSimpleMove : MonoBehaviour {
+
+	public static bool stoped;
+}
