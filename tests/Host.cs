@@ -29,6 +29,15 @@ public abstract class Host {
 		return go;
 	}
 
+	// An effect or drop prefab, counted by its tag; the prefab itself counts one.
+	protected static GameObject Fx(string tag) => new GameObject(tag) { tag = tag };
+
+	protected static T Control<T>(bool visible = true) where T : MonoBehaviour, new() {
+		var control = new GameObject(typeof(T).Name).AddComponent<T>();
+		if (control is dfControl c) c.IsVisible = visible;
+		return control;
+	}
+
 	protected static Collider2D Col(GameObject go) => go.GetComponent<Collider2D>();
 
 	protected static int Count(string tag) => GameObject.FindGameObjectsWithTag(tag).Length;
@@ -43,4 +52,5 @@ public class Told : MonoBehaviour {
 	void godModeOn() => got.Add("godModeOn");
 	void gameOver() => got.Add("gameOver");
 	void Hit() => got.Add("Hit");
+	void stopJumping() => got.Add("stopJumping");
 }

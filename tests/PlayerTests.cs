@@ -50,6 +50,10 @@ public class PlayerTests : Host {
 		Assert.Equal(0, Velocity.y);
 		feet.SendMessage("OnTriggerStay2D", Col(Make("Ground", tag: "Ground")));
 		Jump();
+		Run(Dt);
+		Assert.Equal(10, Velocity.y);
+		s.mover.notGrounded();
+		Jump();
 		bottom.SendMessage("OnTriggerEnter2D", Col(Make("Ledge", tag: "GroundBottom")));
 		Run(Dt);
 		Assert.Equal(0, Velocity.y);
@@ -127,18 +131,25 @@ public class PlayerTests : Host {
 	[Fact]
 	public void Job6_hits_cost_a_heart_and_respawn_then_game_over_asks_one_ad() {
 		Stage();
+		s.ui.lifes = 3;
 		s.mover.MoveRight();
 		Run(1);
 		s.mover.StopRight();
 		s.player.SendMessage("OnCollisionEnter2D", new Collision2D(Col(s.devil)));
 		Run(Dt);
-		Assert.False(s.ui.heart2.IsVisible);
-		Assert.True(s.ui.heart1.IsVisible);
+		Assert.False(s.ui.heart3.IsVisible);
+		Assert.True(s.ui.heart2.IsVisible);
 		Assert.False(GameObject.Find("PlayerSprite") != null || Col(s.player).enabled);
 		Run(1);
 		Assert.Equal(0, s.player.transform.position.x, 3);
 		Assert.True(Col(s.player).enabled && GameObject.Find("PlayerSprite") != null);
 
+		var shot = Make("EnemyBullet");
+		shot.AddComponent<platformerEnemyBullet>();
+		shot.SendMessage("OnTriggerStay2D", Col(s.player));
+		Assert.False(shot.activeSelf);
+		Run(1);
+		Assert.False(s.ui.heart2.IsVisible);
 		var lava = Make("Lava");
 		lava.AddComponent<lava_Script>();
 		lava.SendMessage("OnTriggerEnter2D", Col(s.player));
