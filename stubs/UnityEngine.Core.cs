@@ -37,7 +37,6 @@ namespace UnityEngine {
 		public void SendMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => gameObject.SendMessage(methodName, value, options);
 		public void SendMessage(string methodName, SendMessageOptions options) => gameObject.SendMessage(methodName, null, options);
 		public void SendMessageUpwards(string methodName, SendMessageOptions options = SendMessageOptions.RequireReceiver) => gameObject.SendMessageUpwards(methodName, options);
-		public void BroadcastMessage(string methodName, object value = null, SendMessageOptions options = SendMessageOptions.RequireReceiver) => gameObject.BroadcastMessage(methodName, value, options);
 		internal virtual void Activated(bool on) { }
 	}
 
@@ -208,7 +207,7 @@ namespace UnityEngine {
 			Time.deltaTime = dt * Time.timeScale;
 			var live = components.OfType<MonoBehaviour>().ToArray();
 			foreach (var b in live)
-				if (!b.started && b.Runs && !b.gameObject.destroyed) {
+				if (!b.started && b.Runs) {
 					b.started = true;
 					Call(b, "Start", null);
 				}

@@ -22,7 +22,6 @@ namespace UnityEngine {
 	public struct Vector3 {
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) : this(x, y, 0) { }
 		public static Vector3 zero => new Vector3(0, 0, 0);
 		public static Vector3 right => new Vector3(1, 0, 0);
 		public static Vector3 left => new Vector3(-1, 0, 0);
@@ -78,8 +77,8 @@ namespace UnityEngine {
 	}
 
 	public struct Color {
-		public float r, g, b, a;
-		public Color(float r, float g, float b, float a = 1) { this.r = r; this.g = g; this.b = b; this.a = a; }
+		public float r, g, b;
+		public Color(float r, float g, float b) { this.r = r; this.g = g; this.b = b; }
 		public static Color red => new Color(1, 0, 0);
 		public static Color green => new Color(0, 1, 0);
 	}
