@@ -102,13 +102,10 @@ namespace UnityEngine {
 
 		public T AddComponent<T>() where T : Component, new() {
 			var c = new T { gameObject = this };
-			Attach(c);
-			return c;
-		}
-		internal void Attach(Component c) {
 			components.Add(c);
 			Engine.components.Add(c);
 			if (activeInHierarchy) c.Activated(true);
+			return c;
 		}
 
 		public T GetComponent<T>() => components.OfType<T>().FirstOrDefault();
@@ -240,7 +237,6 @@ namespace UnityEngine {
 			Application.levelRequested = null;
 			Application.quitRequested = false;
 			AudioSource.clipsPlayed.Clear();
-			Debug.errors.Clear();
 			Physics.gravity = new Vector3(0, -9.81f, 0);
 			Physics2D.gravity = new Vector2(0, -9.81f);
 			Camera.mainCamera = null;

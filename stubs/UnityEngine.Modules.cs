@@ -51,12 +51,8 @@ namespace UnityEngine {
 	}
 
 	public static class Debug {
-		public static readonly List<string> errors = new List<string>();
 		public static void Log(object message) => Console.WriteLine(message);
-		public static void LogError(object message) {
-			errors.Add(message.ToString());
-			Console.WriteLine("Error: " + message);
-		}
+		public static void LogError(object message) => Console.WriteLine("Error: " + message);
 		public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration = 0) { }
 	}
 

@@ -111,7 +111,6 @@ public class RunnerTests : Host {
 		r.roadAnim = r.gameObject.AddComponent<Animator>();
 		r.skids = new[] { new AudioClip() };
 		float Car1() => r.car1.transform.position.x;
-		float Car2() => r.car2.transform.position.x;
 
 		var lanes = new[] { -1.68f, -0.55f, -1.68f, -2.8f };
 		foreach (float lane in lanes) {
@@ -134,18 +133,11 @@ public class RunnerTests : Host {
 		r.lane_2();
 		Assert.Equal(3, r.directionCounter);
 
-		r.Car1_MoveCounter2();
-		Run(2);
-		Assert.Equal(1.63f, Car2());
-		r.lane_6();
-		Run(2);
-		Assert.Equal(2.78f, Car2());
-		r.lane_5();
-		Run(2);
-		Assert.Equal(1.63f, Car2());
-		r.lane_4();
-		Run(2);
-		Assert.Equal(0.58f, Car2());
+		foreach (var (press, lane) in new (System.Action, float)[] { (r.Car1_MoveCounter2, 1.63f), (r.lane_6, 2.78f), (r.lane_5, 1.63f), (r.lane_4, 0.58f) }) {
+			press();
+			Run(2);
+			Assert.Equal(lane, r.car2.transform.position.x);
+		}
 
 		r.cooldownBool = r.cooldownBool2 = true;
 		r.cooledDown();
