@@ -65,6 +65,7 @@ namespace UnityEngine {
 		public void Invoke(string methodName, float time) => Engine.invokes.Add(new Engine.Pending { target = this, method = methodName, due = Engine.time + time });
 		public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.invokes.Add(new Engine.Pending { target = this, method = methodName, due = Engine.time + time, rate = repeatRate });
 		public void CancelInvoke() => Engine.invokes.RemoveAll(p => p.target == this);
+		public bool IsInvoking(string methodName) => Engine.invokes.Exists(p => p.target == this && p.method == methodName);
 		public static void print(object message) => Debug.Log(message);
 	}
 
@@ -218,6 +219,7 @@ namespace UnityEngine {
 				Call(next.target, next.method, null);
 			}
 			Input.mouseDown = Input.mouseUp = false;
+			Input.keysDown.Clear();
 		}
 		static Pending Due() => invokes.Where(p => p.due <= time).OrderBy(p => p.due).FirstOrDefault();
 
@@ -230,6 +232,7 @@ namespace UnityEngine {
 			Time.timeScale = 1;
 			PlayerPrefs.DeleteAll();
 			Input.keys.Clear();
+			Input.keysDown.Clear();
 			Input.axes.Clear();
 			Input.touches.Clear();
 			Input.mouseHeld = Input.mouseDown = Input.mouseUp = false;

@@ -18,11 +18,12 @@ namespace UnityEngine {
 
 	// The host sets what is held; the button's down and up last one frame.
 	public static class Input {
-		public static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>();
+		public static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>(), keysDown = new HashSet<KeyCode>();
 		public static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
 		public static readonly List<Touch> touches = new List<Touch>();
 		public static bool mouseHeld, mouseDown, mouseUp;
 		public static bool GetKey(KeyCode key) => keys.Contains(key);
+		public static bool GetKeyDown(KeyCode key) => keysDown.Contains(key);
 		public static float GetAxis(string axisName) => axes.TryGetValue(axisName, out var v) ? v : 0;
 		public static bool GetMouseButton(int button) => button == 0 && mouseHeld;
 		public static bool GetMouseButtonDown(int button) => button == 0 && mouseDown;

@@ -79,14 +79,22 @@ public class EnemyTests : Host {
 	}
 
 	[Fact]
-	public void Job5_fireJumper_rises_while_the_player_is_in_range_until_cancelTime() {
+	public void Job5_fireJumper_rises_while_the_player_is_in_range_until_cancelTime_and_again_after_5_s() {
 		var jumper = Make("FireJumper").AddComponent<fireJumper>();
-		jumper.cancelTime = 1;
+		var player = Col(Make("Player", tag: "Player"));
+		jumper.cancelTime = 4;
 		Run(Dt);
 		Assert.Equal(0, jumper.transform.position.y);
-		jumper.SendMessage("OnTriggerStay2D", Col(Make("Player", tag: "Player")));
-		Run(3);
-		Assert.Equal(1, jumper.transform.position.y, 1);
+		void Stay(float seconds) {
+			for (float t = 0; t < seconds - 1e-4f; t += Dt) {
+				jumper.SendMessage("OnTriggerStay2D", player);
+				Run(Dt);
+			}
+		}
+		Stay(4.5f);
+		Assert.Equal(4, jumper.transform.position.y, 1);
+		Stay(5);
+		Assert.Equal(8, jumper.transform.position.y, 1);
 	}
 
 	[Fact]

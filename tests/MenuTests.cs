@@ -124,12 +124,12 @@ public class MenuTests : Host {
 	[Fact]
 	public void Job17_level_started_events_name_the_world_and_stage() {
 		var flurry = new GameObject("FlurryPersistantObject").AddComponent<FlurryEvents>();
-		Application.loadedLevel = 130;
-		cj_Stages.reachedStage = 130;
+		Application.loadedLevel = cj_Stages.reachedStage = 130;
 		var hero = new GameObject("GH");
 		hero.SetActive(false);
-		hero.AddComponent<flurryGH>().reachedStage = 105;
+		hero.AddComponent<flurryGH>();
 		hero.SetActive(true);
+		Application.loadedLevel = cj_Stages.reachedStage = 105;
 		Run(Dt);
 		hero.GetComponent<flurryGH>().Flurry_SceneHasStarted();
 
@@ -141,7 +141,7 @@ public class MenuTests : Host {
 			level.Flurry_SceneHasStarted();
 		}
 		Assert.Equal(new[] {
-			"1 GH_World 1 - 105 GEOH Level started", "2 GH_World 2 - 130 GEOH Level started",
+			"2 GH_World 2 - 130 GEOH Level started", "1 GH_World 1 - 105 GEOH Level started",
 			"Level 1 - 5 started", "Level 1 - 19 started", "Level 2 - 5 started" }, flurry.events);
 	}
 }

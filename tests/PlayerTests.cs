@@ -112,6 +112,27 @@ public class PlayerTests : Host {
 	}
 
 	[Fact]
+	public void Job3_a_weapon_switched_off_and_on_again_fires_from_the_same_pool() {
+		Stage(ammo: 20);
+		System.Action[] select = {
+			() => lep_Mover.nGunSelected = true, () => lep_Mover.sGunSelected = true,
+			() => lep_Mover.mGunSelected = true, () => lep_Mover.rGunSelected = true };
+		GameObject[] Shot(System.Action weapon) {
+			weapon();
+			Run(Dt);
+			s.ui.shoot();
+			s.ui.shootMgun();
+			s.mover.shootMgunOff();
+			var shot = GameObject.FindGameObjectsWithTag("Bullet");
+			Run(5);
+			return shot;
+		}
+		var first = select.Select(Shot).ToArray();
+		Assert.All(first, Assert.NotEmpty);
+		Assert.Equal(first, select.Select(Shot).ToArray());
+	}
+
+	[Fact]
 	public void Job3_a_bullet_on_an_enemy_attacks_it_and_nothing_fires_without_ammo() {
 		Stage(ammo: 1);
 		s.ui.shoot();
@@ -256,6 +277,14 @@ public class PlayerTests : Host {
 		s.mover.AddBit();
 		Run(Dt);
 		Assert.Equal("4", s.ui.ammoCounter.Text);
+		Input.keys.Add(KeyCode.N);
+		Input.keysDown.Add(KeyCode.N);
+		Run(Dt);
+		Assert.Equal(251, Application.levelRequested);
+		Application.levelRequested = null;
+		Run(Dt);
+		Assert.Null(Application.levelRequested);
+		Input.keys.Clear();
 		Run(1.6f);
 		Assert.True(s.ui.topBlackBG.Opacity < 1 && s.ui.startingPanel.IsVisible);
 		Run(2);

@@ -20,10 +20,11 @@ public class fireJumper : MonoBehaviour {
 	void Update () {
 		if(inRange && canJump){
 			transform.Translate(Vector2.up * speed * Time.deltaTime);
-			// Every rising frame queues another Canceler and CanJumpAgain pair. Both only set
-			// flags.
-			Invoke("Canceler", cancelTime);
-			Invoke("CanJumpAgain", 5f);
+			// The first rising frame queues one Canceler and CanJumpAgain pair for this rise.
+			if(!IsInvoking("Canceler")){
+				Invoke("Canceler", cancelTime);
+				Invoke("CanJumpAgain", 5f);
+			}
 		}
 	}
 	

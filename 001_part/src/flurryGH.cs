@@ -17,8 +17,8 @@ public class flurryGH : MonoBehaviour {
 	void OnEnable () {
 		lockerGH = false;
 		FlurryPersistentObject = GameObject.Find("FlurryPersistantObject");
-		// This runs in OnEnable before the first Update, so worldNumber and reachedStage still
-		// hold their inspector values when the event is built.
+		// Update reads the stage and world first, so the event names the loaded scene.
+		Update();
 		Flurry_SceneHasStarted() ; 
 	}
 

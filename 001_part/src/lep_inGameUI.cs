@@ -90,7 +90,7 @@ public class lep_inGameUI : MonoBehaviour {
 		ammoCounter.Text = ammo.ToString();
 
 		// N loads the next scene index in any build.
-		if (Input.GetKey(KeyCode.N)){
+		if (Input.GetKeyDown(KeyCode.N)){
 			int l = Application.loadedLevel;
 			l++;
 			Application.LoadLevel(l);

@@ -22,7 +22,8 @@ public class mGunScript : MonoBehaviour {
 	void OnEnable(){
 		endFire();
 		firstFire = false;
-		// A new pool of pooledAmount inactive bullets is built on every enable.
+		// The pool of pooledAmount inactive bullets is built on the first enable and kept.
+		if(bullets != null) return;
 		bullets = new List<GameObject>();
 		for(int i =0; i<pooledAmount; i++){
 			GameObject obj = (GameObject)Instantiate(bullet);

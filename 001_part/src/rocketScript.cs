@@ -10,7 +10,8 @@ public class rocketScript : MonoBehaviour {
 	public bool fireing;
 
 	void OnEnable(){
-		// A new pool of pooledAmount inactive rockets is built on every enable.
+		// The pool of pooledAmount inactive rockets is built on the first enable and kept.
+		if(bullets != null) return;
 		bullets = new List<GameObject>();
 		for(int i =0; i<pooledAmount; i++){
 			GameObject obj = (GameObject)Instantiate(bullet);

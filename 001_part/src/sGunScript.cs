@@ -15,7 +15,8 @@ public class sGunScript : MonoBehaviour {
 	List<GameObject> bullets;
 
 	void OnEnable(){
-		// A new pool is built on every enable.
+		// The pool is built on the first enable and kept.
+		if(bullets != null) return;
 		bullets = new List<GameObject>();
 		for(int i =0; i<pooledAmount; i++){
 			GameObject obj = (GameObject)Instantiate(bullet);
