@@ -16,7 +16,7 @@ namespace UnityEngine {
 	public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
 	public struct Touch { public TouchPhase phase; }
 
-	// The host sets what is held; the button's down and up last one frame.
+	// The host sets what is held; a key's or the button's down and up last one frame.
 	public static class Input {
 		public static readonly HashSet<KeyCode> keys = new HashSet<KeyCode>(), keysDown = new HashSet<KeyCode>();
 		public static readonly Dictionary<string, float> axes = new Dictionary<string, float>();
