@@ -126,7 +126,7 @@ public class PlayerLimits : MonoBehaviour
 
 	public  void playerWin () {
 		ended = true;
-		GameObject firework = (GameObject)Instantiate(fireworks, transform.position, transform.rotation);
+		GameObject firework = Instantiate(fireworks, transform.position, transform.rotation);
 		firework.transform.parent = transform;
 		speed = 3;
 	}

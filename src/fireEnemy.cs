@@ -15,11 +15,11 @@ public class fireEnemy : MonoBehaviour {
 	
 	public void Attack(){
 		life = life - 1;
-		GameObject hit = (GameObject)Instantiate(enemySmash, transform.position, transform.rotation);
+		GameObject hit = Instantiate(enemySmash, transform.position, transform.rotation);
 		hit.transform.parent = null;
 		// Each kill adds exactly one star to the same "stars" key that WeaponStore spends from.
 		if(life <= 0){
-			GameObject hitStar = (GameObject)Instantiate(star, transform.position, transform.rotation);
+			GameObject hitStar = Instantiate(star, transform.position, transform.rotation);
 			hitStar.transform.parent = null;
 			int stars = PlayerPrefs.GetInt("stars");
 			stars++;
@@ -31,10 +31,10 @@ public class fireEnemy : MonoBehaviour {
 	
 	public void RocketAttack(){
 		life = life - 4;
-		GameObject hit = (GameObject)Instantiate(enemySmash, transform.position, transform.rotation);
+		GameObject hit = Instantiate(enemySmash, transform.position, transform.rotation);
 		hit.transform.parent = null;
 		if(life <= 0){
-			GameObject hitStar = (GameObject)Instantiate(star, transform.position, transform.rotation);
+			GameObject hitStar = Instantiate(star, transform.position, transform.rotation);
 			hitStar.transform.parent = null;
 			int stars = PlayerPrefs.GetInt("stars");
 			stars++;

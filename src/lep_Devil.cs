@@ -16,7 +16,7 @@ public class lep_Devil : MonoBehaviour {
 	public void Attack(){
 		// Each regular attack takes one life, so the default of 3 needs three hits.
 		life--;
-		GameObject splat = Instantiate(enemySmash, transform.position, transform.rotation) as GameObject;
+		GameObject splat = Instantiate(enemySmash, transform.position, transform.rotation);
 		AudioSource.PlayClipAtPoint(hitSound, transform.position);
 		
 		// Unparenting leaves the splat in place after this object is deactivated.
@@ -24,7 +24,7 @@ public class lep_Devil : MonoBehaviour {
 		
 		if (life <= 0){
 			
-			GameObject starInst = Instantiate(star, transform.position, transform.rotation) as GameObject;
+			GameObject starInst = Instantiate(star, transform.position, transform.rotation);
 			starInst.transform.parent = null;
 			int stars = PlayerPrefs.GetInt("stars");
 			stars++;
@@ -41,13 +41,13 @@ public class lep_Devil : MonoBehaviour {
 	public void RocketAttack(){
 		// A rocket takes 6 lives, which kills any enemy with 6 or fewer in one hit.
 		life-= 6;
-		GameObject splat = Instantiate(enemySmash, transform.position, transform.rotation) as GameObject;
+		GameObject splat = Instantiate(enemySmash, transform.position, transform.rotation);
 		
 		splat.transform.parent = null;
 		
 		if (life <= 0){
 			
-			GameObject starInst = Instantiate(star, transform.position, transform.rotation) as GameObject;
+			GameObject starInst = Instantiate(star, transform.position, transform.rotation);
 			AudioSource.PlayClipAtPoint(starSound, transform.position);
 
 			starInst.transform.parent = null;

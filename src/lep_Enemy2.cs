@@ -12,7 +12,7 @@ public class lep_Enemy2 : MonoBehaviour {
 	public void Attack(){
 		
 		if (lifes > 0){
-			GameObject splat = Instantiate(enemySmash, transform.position, transform.rotation) as GameObject;
+			GameObject splat = Instantiate(enemySmash, transform.position, transform.rotation);
 			gameObject.SetActive(false);
 		}
 		else{
@@ -24,7 +24,7 @@ public class lep_Enemy2 : MonoBehaviour {
 		public void RocketAttack(){
 			// With lifes at 1, one rocket leaves -5 and deactivates it.
 			lifes-= 6;
-			GameObject splat = Instantiate(enemySmash, transform.position, transform.rotation) as GameObject;
+			GameObject splat = Instantiate(enemySmash, transform.position, transform.rotation);
 			
 			splat.transform.parent = null;
 			

@@ -14,7 +14,7 @@ public class rocketScript : MonoBehaviour {
 		if(bullets != null) return;
 		bullets = new List<GameObject>();
 		for(int i =0; i<pooledAmount; i++){
-			GameObject obj = (GameObject)Instantiate(bullet);
+			GameObject obj = Instantiate(bullet);
 			obj.SetActive(false);
 			bullets.Add(obj);
 		}

@@ -19,7 +19,7 @@ public class sGunScript : MonoBehaviour {
 		if(bullets != null) return;
 		bullets = new List<GameObject>();
 		for(int i =0; i<pooledAmount; i++){
-			GameObject obj = (GameObject)Instantiate(bullet);
+			GameObject obj = Instantiate(bullet);
 			obj.SetActive(false);
 			bullets.Add(obj);
 		}
