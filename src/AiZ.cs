@@ -68,11 +68,11 @@ gameObject.transform.position = TransformPosition;
 // trigger circle collider.
 void OnTriggerEnter2D (Collider2D col)
 {
-	if (col.GetComponent<Collider2D>().tag == "Player" && !stalker)
+	if (col.tag == "Player" && !stalker)
 	{
 	stopChasing();
 	}
-	if (col.GetComponent<Collider2D>().tag == "Player" && stalker)
+	if (col.tag == "Player" && stalker)
 	{
 	startChasing();
 	}

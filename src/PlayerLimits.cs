@@ -102,13 +102,13 @@ public class PlayerLimits : MonoBehaviour
 	public  void OnTriggerEnter2D(Collider2D col)
 	{
 
-		if(col.GetComponent<Collider2D>().tag == "Border")
+		if(col.tag == "Border")
 		{
 			playerHit();
 			
 		}
 		
-		if(col.GetComponent<Collider2D>().tag == "Ground")
+		if(col.tag == "Ground")
 		{
 			// Touching Ground clears grounded and re-enables the next flip, so one flip is allowed
 			// per ground contact.
@@ -116,7 +116,7 @@ public class PlayerLimits : MonoBehaviour
 			
 		}
 		
-		if (col.GetComponent<Collider2D>().tag == "Guard")
+		if (col.tag == "Guard")
 		{
 			col.SendMessage("Hit");
 		}

@@ -26,7 +26,7 @@ public class Shield : MonoBehaviour {
 	void OnTriggerEnter2D(Collider2D col) {
 		// Matches on object name, so renamed enemies or "(Clone)" suffixes from instantiation are
 		// not caught.
-		if (col.GetComponent<Collider2D>().name == "ENEMY") {
+		if (col.name == "ENEMY") {
 			// ENEMY and ENEMY2 share the red death effect; ENEMYZ and "Zombie Box" share the
 			// zombie one.
 			Instantiate(redEnemyDead,col.transform.position,col.transform.rotation);
@@ -35,22 +35,22 @@ public class Shield : MonoBehaviour {
 			// not the enemy's.
 			Destroy(col.gameObject);
 		}
-		if (col.GetComponent<Collider2D>().name == "ENEMY2") {
+		if (col.name == "ENEMY2") {
 			Instantiate(redEnemyDead,col.transform.position,col.transform.rotation);
 			AudioSource.PlayClipAtPoint(hit_Sound, transform.position);
 			Destroy(col.gameObject);
 		}
-		if (col.GetComponent<Collider2D>().name == "ENEMY3") {
+		if (col.name == "ENEMY3") {
 			Instantiate(enemyDead,col.transform.position,col.transform.rotation);
 			AudioSource.PlayClipAtPoint(hit_Sound, transform.position);
 			Destroy(col.gameObject);
 		}
-		if (col.GetComponent<Collider2D>().name == "ENEMYZ") {
+		if (col.name == "ENEMYZ") {
 			Instantiate(zombieDead,col.transform.position,col.transform.rotation);
 			AudioSource.PlayClipAtPoint(hit_Sound, transform.position);
 			Destroy(col.gameObject);
 		}
-		if (col.GetComponent<Collider2D>().name == "Zombie Box") {
+		if (col.name == "Zombie Box") {
 			Instantiate(zombieDead,col.transform.position,col.transform.rotation);
 			AudioSource.PlayClipAtPoint(hit_Sound, transform.position);
 			Destroy(col.gameObject);

@@ -35,7 +35,7 @@ public class ShieldOn : MonoBehaviour {
 
 	void OnTriggerEnter2D(Collider2D col){
 		// The tripped check stops a second pickup while the item is hidden.
-		if(col.GetComponent<Collider2D>().tag == "Player" && !tripped){
+		if(col.tag == "Player" && !tripped){
 			print ("Picked up shield");
 			
 			tripped = true;

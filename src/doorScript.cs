@@ -24,7 +24,7 @@ public class doorScript : MonoBehaviour {
 	}
 	
 	void OnTriggerEnter2D(Collider2D col){
-		if(col.GetComponent<Collider2D>().tag == ("Player") && lep_inGameUI.key >= keysNeeded && !exited){
+		if(col.tag == ("Player") && lep_inGameUI.key >= keysNeeded && !exited){
 			// Setting exited first stops a second trigger from unlocking and winning twice.
 			exited = true;
 			stageUnlocker();

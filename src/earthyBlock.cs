@@ -19,7 +19,7 @@ public class earthyBlock : MonoBehaviour {
 	void OnTriggerEnter2D(Collider2D col){
 		// Only a Head-tagged collider breaks it. The player stops jumping and the block is
 		// deactivated, not destroyed.
-		if(col.GetComponent<Collider2D>().tag == "Head"){
+		if(col.tag == "Head"){
 			Instantiate(blockEffect,transform.position, transform.rotation);
 			col.SendMessageUpwards("stopJumping");
 			gameObject.SetActive(false);

@@ -29,7 +29,7 @@ public class fireJumper : MonoBehaviour {
 	}
 	
 	void OnTriggerStay2D(Collider2D col){
-		if(col.GetComponent<Collider2D>().tag == "Player"){
+		if(col.tag == "Player"){
 			inRange = true;
 		}
 	}

@@ -36,7 +36,7 @@ public class godMode : MonoBehaviour {
 
 	void OnTriggerEnter2D (Collider2D col) {
 
-		if (col.GetComponent<Collider2D> ().tag == "Player" && !tripped) {
+		if (col.tag == "Player" && !tripped) {
 
 			print ("Ghost Mode IS ON");
 			tripped = true;

@@ -10,7 +10,7 @@ public class keyScript : MonoBehaviour {
 	}
 	
 	void OnTriggerEnter2D(Collider2D col){
-		if(col.GetComponent<Collider2D>().tag == ("Player")){
+		if(col.tag == ("Player")){
 			// The key count is static and is checked against doorScript.keysNeeded. Deactivating
 			// the key makes it count once.
 			lep_inGameUI.key = lep_inGameUI.key + 1;

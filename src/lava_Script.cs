@@ -14,7 +14,7 @@ public class lava_Script : MonoBehaviour {
 
 	void OnTriggerEnter2D(Collider2D col){
 		// Fires only on entry, so standing in lava sends beenHit once until the player re-enters.
-		if(col.GetComponent<Collider2D>().tag == ("Player")){
+		if(col.tag == ("Player")){
 			col.SendMessage("beenHit");
 		}
 	}

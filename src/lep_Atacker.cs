@@ -9,7 +9,7 @@ public class lep_Atacker : MonoBehaviour {
 
 		// Sends notGrounded once per ground contact; leaving any trigger clears the flag so the
 		// next contact sends it again.
-		if (col.GetComponent<Collider2D>().tag == "Ground" && !grounded){
+		if (col.tag == "Ground" && !grounded){
 			SendMessageUpwards("notGrounded");
 			grounded = true;
 		}

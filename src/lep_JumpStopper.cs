@@ -8,7 +8,7 @@ public class lep_JumpStopper : MonoBehaviour {
 	void OnTriggerEnter2D(Collider2D col){
 		
 		// Only a trigger tagged GroundBottom ends the jump; grounded here is never cleared.
-		if (col.GetComponent<Collider2D>().tag == "GroundBottom"){
+		if (col.tag == "GroundBottom"){
 			SendMessageUpwards("stopJumping");
 			
 			grounded = true;

@@ -19,7 +19,7 @@ public class platformerEnemyBullet : MonoBehaviour {
 	
 	void OnTriggerStay2D(Collider2D col){
 		// Only the player gets beenHit, but any overlap returns the bullet to the pool.
-		if(col.GetComponent<Collider2D>().tag == "Player"){
+		if(col.tag == "Player"){
 			col.SendMessage("beenHit");
 			AudioSource.PlayClipAtPoint(hitSound, transform.position);
 			CancelInvoke();

@@ -18,7 +18,7 @@ public class platformerRocket : MonoBehaviour {
 	}
 	
 	void OnTriggerStay2D(Collider2D col){
-		if(col.GetComponent<Collider2D>().tag == "Enemy"){
+		if(col.tag == "Enemy"){
 			// Enemy-tagged objects must implement RocketAttack, since no DontRequireReceiver is
 			// passed.
 			col.SendMessage("RocketAttack");
