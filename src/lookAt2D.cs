@@ -16,10 +16,10 @@ public class lookAt2D : MonoBehaviour {
 			
 			rotationVector.Normalize();
 			
-			var value = Mathf.Atan2(rotationVector.y, rotationVector.x) * 57.29578f; 
+			var angle = Mathf.Atan2(rotationVector.y, rotationVector.x) * Mathf.Rad2Deg; 
 			// The 90 degree offset turns the sprite's up axis, not its right axis, toward the
 			// target.
-			transform.rotation = Quaternion.Euler(0,0,value - 90);
+			transform.rotation = Quaternion.Euler(0,0,angle - 90);
 			
 		}
 	}
