@@ -12,7 +12,7 @@ public class lep_Enemy2 : MonoBehaviour {
 	public void Attack(){
 		
 		if (lifes > 0){
-			GameObject splat = Instantiate(enemySmash, transform.position, transform.rotation);
+			Instantiate(enemySmash, transform.position, transform.rotation);
 			gameObject.SetActive(false);
 		}
 		else{
