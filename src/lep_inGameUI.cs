@@ -220,9 +220,9 @@ public class lep_inGameUI : MonoBehaviour {
 	public void buySkip(){
 		// A skip costs 30 stars; it opens the goal, then loads the next stage after half a second.
 		if (PlayerPrefs.GetInt("stars") >= 30){
-			int bits = PlayerPrefs.GetInt("stars");
-			bits = bits - 30;
-			PlayerPrefs.SetInt("stars", bits);
+			int starsLeft = PlayerPrefs.GetInt("stars");
+			starsLeft = starsLeft - 30;
+			PlayerPrefs.SetInt("stars", starsLeft);
 			this.doorScript.SendMessage("stageUnlocker");
 			Invoke ("next", 0.5f);
 		}
